@@ -192,7 +192,7 @@ namespace PlainCodeSnGenerator_cs_demo
         private void menuItem1_Click(object sender, System.EventArgs e)
         {
             System.Text.StringBuilder sStorageCardName= new System.Text.StringBuilder();
-            System.Text.StringBuilder pSnFilePath= new System.Text.StringBuilder();
+            System.Text.StringBuilder pSnFilePath= new System.Text.StringBuilder(260);
             // The native call receives this exact path, so the file is written there.
             pSnFilePath.Append(@"\Program Files\Norteza\norteza.sn" );//DO NOT chaige it!
 
