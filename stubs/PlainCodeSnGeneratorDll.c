@@ -56,14 +56,14 @@ static void card_id_file(char *idFile, size_t size, const char *sStorageCardName
 static int write_sn(const char *pSnFilePath, const char *pSnPlainCode, const char *idFile)
 {
     char code[32], path[4096], *sep;
-    size_t dirLength = strlen(device_dir());
+    const char *dir = device_dir();
     FILE *f;
     if (*pSnPlainCode == '\0' || !registration_code(code, idFile))
         return 0;
-    snprintf(path, sizeof path, "%s/%s", device_dir(), pSnFilePath);
-    for (sep = path + dirLength; (sep = strchr(sep, '\\')) != NULL; )
+    snprintf(path, sizeof path, "%s/%s", dir, pSnFilePath);
+    for (sep = path + strlen(dir); (sep = strchr(sep, '\\')) != NULL; )
         *sep = '/';
-    for (sep = path + dirLength + 1; (sep = strchr(sep, '/')) != NULL; sep++)
+    for (sep = path + strlen(dir) + 1; (sep = strchr(sep, '/')) != NULL; sep++)
     {
         *sep = '\0';
         mkdir(path, 0755);
