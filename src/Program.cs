@@ -5,7 +5,7 @@ namespace PlainCodeSnGenerator_cs_demo
 {
     static class Program
     {
-        [MTAThread]
+        [STAThread]
         static void Main()
         {
             // Runs the message loop until Form1 closes; the form holds all the logic.
